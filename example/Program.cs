@@ -11,7 +11,7 @@ public static class Level
 
     static void Main() => Console.WriteLine(string.Join("\n", Play()));
 
-    public static IEnumerable<string> Play()
+    public static IEnumerable<string> Play(bool switchDirection = true)
     {
         SceneManager.LoadScene();
         SmartPool.spawned.Clear();
@@ -21,7 +21,7 @@ public static class Level
         var background = Add<BackgroundScale>("Background");
         background.gameObject.AddComponent<SpriteRenderer>().sprite = new() { bounds = new(new(8, 4, 0)) };
         var dynamicGround = Add<DynamicGround>("Dynamic Ground");
-        (dynamicGround.direction, dynamicGround.speedReduced, dynamicGround.switchDirection, dynamicGround.switchDirectionDelayTime) = (1, 10, true, 2);
+        (dynamicGround.direction, dynamicGround.speedReduced, dynamicGround.switchDirection, dynamicGround.switchDirectionDelayTime) = (1, 10, switchDirection, 2);
         var fallingGround = Add<FallingGround>("Falling Ground");
         fallingGround.gameObject.AddComponent<Animator>();
         typeof(FallingGround).GetField("fallingDelayTime", MonoBehaviour.Flags).SetValue(fallingGround, 3f);
@@ -46,7 +46,7 @@ public static class Level
             triggerLadder.gameObject.SendMessage("OnTriggerEnter2D", other.GetComponent<Collider2D>());
             yield return $"TriggerLadder: [{Triggers(triggerLadder)}], ladder [{Triggers(triggerLadder.animatorLadder)}] after {other.name}";
         }
-        yield return $"DynamicGround: player velocity {player.velocity} after Crate, Player, Player";
+        yield return $"DynamicGround: player velocity x {player.velocity.x}";
         for (int t = 0; t <= 6; t += 2, Time.Advance(2))
         {
             yield return $"DynamicGround: direction {dynamicGround.direction} at {t} s";

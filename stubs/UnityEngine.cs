@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: a scene, messages sent by name, and a clock that the host moves.
+// Stand-in for the Unity engine: a scene, messages by name and a clock the host moves.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -76,7 +76,7 @@ public class Component
     public T GetComponent<T>() => gameObject.GetComponent<T>();
 }
 
-public class Transform : Component { public Vector3 position, localScale = new(1, 1, 1); }
+public class Transform : Component { public Vector3 position, localScale; }
 public class SpriteRenderer : Component { public Sprite sprite; }
 public class Collider2D : Component { public bool enabled = true; }
 public class CircleCollider2D : Collider2D { }
