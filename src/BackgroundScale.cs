@@ -17,10 +17,10 @@ public class BackgroundScale : MonoBehaviour {
         //计算原始精灵的宽度
         double spriteWidth = spriteRenderer.sprite.bounds.size.x;
         //通过摄影机的orthographicSize值计算世界屏幕的高度
-        double worldScreenWidth = Camera.main.orthographicSize * 2d;
+        double worldScreenHeight = Camera.main.orthographicSize * 2d;
         //计算游戏窗口的宽度
-        double worldScreenWidthkk = worldScreenWidth / Screen.height * Screen.width;
+        double worldScreenWidth = worldScreenHeight / Screen.height * Screen.width;
         //计算背景精灵要缩放的比例
-        transform.localScale = new Vector2(1, 1) * (float)(worldScreenWidthkk / spriteWidth);
+        transform.localScale = new Vector2(1, 1) * (float)(worldScreenWidth / spriteWidth);
     }
 }
