@@ -22,9 +22,9 @@ public class DynamicGround : MonoBehaviour
         }
     }
 
-    private void OnCollisionStay2D(Collision2D collider)
+    private void OnCollisionStay2D(Collision2D collision)
     {
-        if (collider.gameObject.tag == "Player")
+        if (collision.gameObject.tag == "Player")
         {
             // Runs every physics step while touching, so the push grows with contact time;
             // direction 0 adds no force.

@@ -11,9 +11,9 @@ public class FallingGround : MonoBehaviour
         animator = GetComponent<Animator>();
     }
 
-    private void OnCollisionEnter2D(Collision2D collider)
+    private void OnCollisionEnter2D(Collision2D collision)
     {
-        if (collider.gameObject.tag == "Player")
+        if (collision.gameObject.tag == "Player")
         {
             // Each Player landing schedules its own trigger, even while an earlier one is still
             // pending.
